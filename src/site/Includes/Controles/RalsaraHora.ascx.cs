@@ -42,7 +42,7 @@ public partial class Includes_Controles_RalsaraHora : System.Web.UI.UserControl
     {
         get
         {
-            return _cssClass;
+            return txtHora.CssClass;
         }
         set
         {
@@ -56,7 +56,7 @@ public partial class Includes_Controles_RalsaraHora : System.Web.UI.UserControl
     {
         get
         {
-            return _maxLength;
+            return txtHora.MaxLength;
         }
         set
         {
@@ -70,7 +70,7 @@ public partial class Includes_Controles_RalsaraHora : System.Web.UI.UserControl
     {
         get
         {
-            return _enabled;
+            return txtHora.Enabled;
         }
         set
         {
@@ -84,7 +84,7 @@ public partial class Includes_Controles_RalsaraHora : System.Web.UI.UserControl
     {
         get
         {
-            return _readOnly;
+            return txtHora.ReadOnly;
         }
         set
         {
@@ -98,7 +98,7 @@ public partial class Includes_Controles_RalsaraHora : System.Web.UI.UserControl
     {
         get
         {
-            return _height;
+            return (int)txtHora.Height.Value;
         }
         set
         {
@@ -112,7 +112,7 @@ public partial class Includes_Controles_RalsaraHora : System.Web.UI.UserControl
     {
         get
         {
-            return _width;
+            return (int)txtHora.Width.Value;
         }
         set
         {
@@ -265,7 +265,7 @@ public partial class Includes_Controles_RalsaraHora : System.Web.UI.UserControl
     {
         get
         {
-            if (txtHora.Text != string.Empty)
+            if (txtHora.Text.Trim(' ', ':') != string.Empty)
             {
                 _hora = TimeSpan.Parse(txtHora.Text);
                 return _hora;

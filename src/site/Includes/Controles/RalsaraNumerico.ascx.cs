@@ -51,7 +51,7 @@ public partial class Includes_Controles_RalsaraNumerico : System.Web.UI.UserCont
     {
         get
         {
-            return _cssClass;
+            return txtNumerico.CssClass;
         }
         set
         {
@@ -65,7 +65,7 @@ public partial class Includes_Controles_RalsaraNumerico : System.Web.UI.UserCont
     {
         get
         {
-            return _maxLength;
+            return txtNumerico.MaxLength;
         }
         set
         {
@@ -79,7 +79,7 @@ public partial class Includes_Controles_RalsaraNumerico : System.Web.UI.UserCont
     {
         get
         {
-            return _enabled;
+            return txtNumerico.Enabled;
         }
         set
         {
@@ -93,7 +93,7 @@ public partial class Includes_Controles_RalsaraNumerico : System.Web.UI.UserCont
     {
         get
         {
-            return _readOnly;
+            return txtNumerico.ReadOnly;
         }
         set
         {
@@ -108,7 +108,7 @@ public partial class Includes_Controles_RalsaraNumerico : System.Web.UI.UserCont
     {
         get
         {
-            return _height;
+            return (int)txtNumerico.Height.Value;
         }
         set
         {
@@ -122,7 +122,7 @@ public partial class Includes_Controles_RalsaraNumerico : System.Web.UI.UserCont
     {
         get
         {
-            return _width;
+            return (int)txtNumerico.Width.Value;
         }
         set
         {
@@ -282,7 +282,7 @@ public partial class Includes_Controles_RalsaraNumerico : System.Web.UI.UserCont
                     formato2 += "0";
                 }
             }
-            txtNumerico.Text = Convert.ToDouble(_numero).ToString(formato2);
+            txtNumerico.Text = Convert.ToDouble(value).ToString(formato2);
         }
     }
     /// <summary>

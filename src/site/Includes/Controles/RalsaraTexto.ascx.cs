@@ -87,7 +87,7 @@ public partial class Includes_Controles_RalsaraTexto : System.Web.UI.UserControl
     {
         get
         {
-            return _cssClass;
+            return txtTexto.CssClass;
         }
         set
         {
@@ -101,7 +101,7 @@ public partial class Includes_Controles_RalsaraTexto : System.Web.UI.UserControl
     {
         get
         {
-            return _maxLength;
+            return txtTexto.MaxLength;
         }
         set
         {
@@ -116,7 +116,7 @@ public partial class Includes_Controles_RalsaraTexto : System.Web.UI.UserControl
     {
         get
         {
-            return _maxLength;
+            return txtTexto.MaxLength;
         }
         set
         {
@@ -161,7 +161,7 @@ public partial class Includes_Controles_RalsaraTexto : System.Web.UI.UserControl
     {
         get
         {
-            return _enabled;
+            return txtTexto.Enabled;
         }
         set
         {
@@ -175,7 +175,7 @@ public partial class Includes_Controles_RalsaraTexto : System.Web.UI.UserControl
     {
         get
         {
-            return _readOnly;
+            return txtTexto.ReadOnly;
         }
         set
         {
@@ -189,7 +189,7 @@ public partial class Includes_Controles_RalsaraTexto : System.Web.UI.UserControl
     {
         get
         {
-            return _textoMode;
+            return txtTexto.TextMode;
         }
         set
         {
@@ -203,7 +203,7 @@ public partial class Includes_Controles_RalsaraTexto : System.Web.UI.UserControl
     {
         get
         {
-            return _height;
+            return (int)txtTexto.Height.Value;
         }
         set
         {
@@ -217,7 +217,7 @@ public partial class Includes_Controles_RalsaraTexto : System.Web.UI.UserControl
     {
         get
         {
-            return _width;
+            return (int)txtTexto.Width.Value;
         }
         set
         {
