@@ -265,24 +265,24 @@ public partial class Includes_Controles_RalsaraNumerico : System.Web.UI.UserCont
                 txtNumerico.Text = "";
                 return;
             }
-            string formato2 = "0";
+            string formato = "0";
             if (_separadorMiles)
             {
-                formato2 = "#,##0";
+                formato = "#,##0";
             }
             else
             {
-                formato2 = "0";
+                formato = "0";
             }
             if (_numDecimales > 0)
             {
-                formato2 += ".";
+                formato += ".";
                 for (int i = 0; i < _numDecimales; i++)
                 {
-                    formato2 += "0";
+                    formato += "0";
                 }
             }
-            txtNumerico.Text = Convert.ToDouble(value).ToString(formato2);
+            txtNumerico.Text = Convert.ToDouble(value).ToString(formato);
         }
     }
     /// <summary>
@@ -312,24 +312,24 @@ public partial class Includes_Controles_RalsaraNumerico : System.Web.UI.UserCont
                 txtNumerico.Text = "";
                 return;
             }
-            string formato2 = "0";
+            string formato = "0";
             if (_separadorMiles)
             {
-                formato2 = "#,##0";
+                formato = "#,##0";
             }
             else
             {
-                formato2 = "0";
+                formato = "0";
             }
             if (_numDecimales > 0)
             {
-                formato2 += ".";
+                formato += ".";
                 for (int i = 0; i < _numDecimales; i++)
                 {
-                    formato2 += "0";
+                    formato += "0";
                 }
             }
-            txtNumerico.Text = Convert.ToDouble(_numero).ToString(formato2);
+            txtNumerico.Text = Convert.ToDouble(_numero).ToString(formato);
         }
     }
     #endregion
