@@ -9,13 +9,7 @@ using System.Web.UI.WebControls.WebParts;
 public partial class Includes_Controles_RalsaraHora : System.Web.UI.UserControl
 {
     #region "Propiedades"
-    private int _height;
-    private int _width;
-    private bool _enabled;
     private string _text;
-    private int _maxLength;
-    private string _cssClass;
-    private bool _readOnly;
     private TimeSpan? _hora = null;
     private bool _intro;
     private bool _autohora = true;

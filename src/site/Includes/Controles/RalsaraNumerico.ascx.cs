@@ -9,13 +9,7 @@ using System.Web.UI.WebControls.WebParts;
 public partial class Includes_Controles_RalsaraNumerico : System.Web.UI.UserControl
 {
     #region "Propiedades"
-    private int _height;
-    private int _width;
-    private bool _enabled;
     private string _text;
-    private int _maxLength;
-    private string _cssClass;
-    private bool _readOnly;
     private int _numDecimales = 9;
     private double? _numero = 0;
     private bool _intro;

@@ -9,15 +9,8 @@ using System.Web.UI.WebControls.WebParts;
 public partial class Includes_Controles_RalsaraTexto : System.Web.UI.UserControl
 {
     #region "Propiedades"
-    private TextBoxMode _textoMode;
-    private int _height;
-    private int _width;
-    private bool _enabled;
-    private bool _readOnly;
     private string _text;
     private string _toolTip;
-    private int _maxLength;
-    private string _cssClass;
     private bool _intro;
     private bool _mayusculas;
     private string _key;
