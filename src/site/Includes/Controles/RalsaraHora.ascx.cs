@@ -230,11 +230,11 @@ public partial class Includes_Controles_RalsaraHora : System.Web.UI.UserControl
                 {
                     if (_formato == Formato.HHMM)
                     {
-                        txtHora.Text = TimeSpan.Parse(value.ToString()).Hours.ToString("00") + ":" + TimeSpan.Parse(value.ToString()).Minutes.ToString("00");
+                        txtHora.Text = TimeSpan.Parse(value).Hours.ToString("00") + ":" + TimeSpan.Parse(value).Minutes.ToString("00");
                     }
                     else
                     {
-                        txtHora.Text = TimeSpan.Parse(value.ToString()).Hours.ToString("00") + ":" + TimeSpan.Parse(value.ToString()).Minutes.ToString("00") + ":" + TimeSpan.Parse(value.ToString()).Seconds.ToString("00");
+                        txtHora.Text = TimeSpan.Parse(value).Hours.ToString("00") + ":" + TimeSpan.Parse(value).Minutes.ToString("00") + ":" + TimeSpan.Parse(value).Seconds.ToString("00");
                     }
                 }
             }
@@ -284,11 +284,11 @@ public partial class Includes_Controles_RalsaraHora : System.Web.UI.UserControl
                 {
                     if (_formato == Formato.HHMM)
                     {
-                        Text = TimeSpan.Parse(value.ToString()).Hours.ToString("00") + ":" + TimeSpan.Parse(value.ToString()).Minutes.ToString("00");
+                        Text = value.Value.Hours.ToString("00") + ":" + value.Value.Minutes.ToString("00");
                     }
                     else
                     {
-                        Text = TimeSpan.Parse(value.ToString()).Hours.ToString("00") + ":" + TimeSpan.Parse(value.ToString()).Minutes.ToString("00") + ":" + TimeSpan.Parse(value.ToString()).Seconds.ToString("00");
+                        Text = value.Value.Hours.ToString("00") + ":" + value.Value.Minutes.ToString("00") + ":" + value.Value.Seconds.ToString("00");
                     }
                 }
             }

@@ -323,7 +323,7 @@ public partial class Includes_Controles_RalsaraNumerico : System.Web.UI.UserCont
                     formato += "0";
                 }
             }
-            txtNumerico.Text = Convert.ToDouble(_numero).ToString(formato);
+            txtNumerico.Text = _numero.Value.ToString(formato);
         }
     }
     #endregion

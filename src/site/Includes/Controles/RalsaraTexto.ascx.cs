@@ -26,7 +26,7 @@ public partial class Includes_Controles_RalsaraTexto : System.Web.UI.UserControl
     /// <summary>
     /// Función que agrega Estilos al control
     /// </summary>
-    public System.Web.UI.CssStyleCollection Style
+    public CssStyleCollection Style
     {
         get
         {
